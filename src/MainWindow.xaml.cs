@@ -2,6 +2,7 @@ using AutonomousMaintenance.Common;
 using AutonomousMaintenance.ViewModel;
 using MahApps.Metro.Controls;
 using System;
+using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
@@ -42,7 +43,7 @@ namespace AutonomousMaintenance
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-
+            AnlagenDataGrid.ItemsSource = new MaintenanceManagerEntities().GetAllAnlagenWithTPM().ToList();
         }
 
         private void AnlagenDataGrid_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)

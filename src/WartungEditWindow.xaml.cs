@@ -36,6 +36,14 @@ namespace AutonomousMaintenance
         }
         #endregion
 
+        /// <summary>
+        /// Saves the new record; the view model closes the window.
+        /// </summary>
+        private void SpeichernButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((WartungViewModel)DataContext).Save();
+        }
+
         private void CloseWindowButton_Click(object sender, RoutedEventArgs e)
         {
             this.Close();
