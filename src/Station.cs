@@ -13,10 +13,9 @@ namespace AutonomousMaintenance
     {
         private EWartungArt _wartungArt;
         /// <summary>
-        /// Reads from the mapped wartungArt column, not from the backing field, so reading needs
-        /// wartungArt to have a value.
+        /// Reads from the mapped wartungArt column; where that is null, from the backing field.
         /// </summary>
-        public EWartungArt WartungArt { get { return (EWartungArt)wartungArt; } set { _wartungArt = value; } }
+        public EWartungArt WartungArt { get { return (EWartungArt?)wartungArt ?? _wartungArt; } set { _wartungArt = value; } }
         private int _percent;
         /// <summary>
         /// Computed fresh on every read by CalculateHelper from this station's data.

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using AutonomousMaintenance.Model;
 using AutonomousMaintenance.ViewModel;
 using Xunit;
 
@@ -14,13 +15,19 @@ namespace AutonomousMaintenance.Tests
         public void StationViewModel_lists_only_that_plants_TPM_stations()
         {
             var anlage = DatabaseTests.AddAnlage(true, false);
-            DatabaseTests.AddAnlage(true);
+            var other = DatabaseTests.AddAnlage(true);
+            using (var db = new MaintenanceManagerEntities())
+            {
+                db.Station.Find(other.station.First().id).wartungArt = null;
+                db.SaveChanges();
+            }
 
             var stationen = new StationViewModel(anlage).Stationen;
 
             Assert.Equal(anlage.station.Where(s => s.tpm == true).Select(s => s.id), stationen.Select(s => s.id));
             Assert.Equal(50, stationen[0].Percent);
             Assert.Equal(DateTime.Today.AddDays(400).ToString("dd.MM.yyyy"), stationen[0].NextWartungTime);
+            Assert.Equal(EWartungArt.Stueck, new StationViewModel(other).Stationen[0].WartungArt);
             Assert.Empty(new StationViewModel(null).Stationen);
         }
 
