@@ -6,13 +6,6 @@ using System.Data.Entity.Core.Objects.DataClasses;
 
 namespace AutonomousMaintenance
 {
-    using System;
-
-    using System;
-    using System.Data.Entity;
-    using System.Data.Entity.Infrastructure;
-    using System.Data.Entity.Core.Objects;
-
     /// <summary>
     /// Uses the MySQL provider configuration for Entity Framework instead of the default SQL Server
     /// one.
