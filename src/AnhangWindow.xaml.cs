@@ -60,8 +60,7 @@ namespace AutonomousMaintenance
                 return;
 
             // Any existing file with the same name is overwritten.
-            var result = ByteArrayToFile(filePath, anhang.file);
-            if (result)
+            if (ByteArrayToFile(filePath, anhang.file))
                 System.Diagnostics.Process.Start(filePath);
         }
 
